@@ -1,0 +1,40 @@
+using JaldeTro.Models;
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+namespace JaldeTro
+{
+    public class GestionSharpe
+    {
+        public static sellalia_web_sharpe GetSharpe()
+        {
+            try
+            {
+                var entities = new sellaliaEntities();
+                var objetosrentabilidad = entities.sellalia_web_sharpe.Select(c => c).FirstOrDefault();
+                return objetosrentabilidad;
+            }
+            catch (Exception)
+            {
+                return new sellalia_web_sharpe();
+            }
+        }
+
+        public static bool UpdateSharpe(sellalia_web_sharpe model)
+        {
+            try
+            {
+                var entities = new sellaliaEntities();
+                var real = entities.sellalia_web_sharpe.First();
+                Utilidades.CopyValuesModels(real, model);
+                entities.SaveChanges();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using JaldeTro.Models;
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+namespace JaldeTro
+{
+    public class GestionUsuariosAdmninistracion
+    {
+        public static int? EntrarEnWeb(AdminUsuarioModels model)
+        {
+            String constraseniaSinEncriptar;
+            String usuario;
+            try
+            {
+                constraseniaSinEncriptar = "";
+                usuario = "";
+
+                var entities = new sellaliaEntities();
+                var lstdatos = entities.sellalia_web_config.Select(c => c);
+                usuario = lstdatos.Where(x => x.clave.Equals("usuario_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
+                constraseniaSinEncriptar = lstdatos.Where(x => x.clave.Equals("clave_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
+
+                if (string.IsNullOrEmpty(usuario) || string.IsNullOrEmpty(constraseniaSinEncriptar))
+                {
+                    return null;
+                }
+
+                if (model.Usuario.Equals(usuario) && model.Contrasenia.Equals(constraseniaSinEncriptar))
+                {
+                    var idPersona = lstdatos.Where(x => x.clave.Equals("clave_cms_clientes")).Select(x=> x.id_registro).FirstOrDefault();
+                    return idPersona;
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception)
+            {
+
+                return null;
+            }
+        }
+    }
+}

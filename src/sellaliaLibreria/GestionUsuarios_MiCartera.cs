@@ -1,0 +1,89 @@
+using System.Linq;
+using System.Security.Cryptography;
+using System;
+
+
+namespace JaldeTro
+{
+    public class GestionUsuariosMiCartera
+    {
+        public static sellalia_web_config GetClaveMaestra()
+        {
+            try
+            {
+                sellaliaEntities ce = new sellaliaEntities();
+
+                var model = ce.sellalia_web_config
+                        .Select(c => c)
+                        .Where(x => x.clave.Equals("clave_maestra_clientes"))
+                        .FirstOrDefault();
+
+                return model;
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+        public static sellalia_web_claves GetUsuarioMicartera(string usuario, string clave)
+        {
+            try
+            {
+                sellaliaEntities ce = new sellaliaEntities();
+
+                var result = ce.sellalia_web_claves.Select(c => c)
+                                                   .Where(x => x.clave.Equals(clave))
+                                                   .Where(x => x.nif.Equals(usuario))
+                                                   .FirstOrDefault();
+
+                return result;
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+        public static string GetNombreUsuarioMicartera(string usuario)
+        {
+            try
+            {
+                sellaliaEntities ce = new sellaliaEntities();
+
+                var result = ce.sellalia_web_cabecera.Select(c => c)
+                                                   .Where(x => x.nif.Equals(usuario))
+                                                   .FirstOrDefault();
+
+                return result.nombre.ToString();
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+
+
+        public static bool cambiaPassword(string usuario, string clave)
+        {
+            try
+            {
+                sellaliaEntities ce = new sellaliaEntities();
+
+                var model = ce.sellalia_web_claves.Select(c => c)
+                                               .Where(x => x.nif.Equals(usuario))
+                                               .FirstOrDefault();
+
+                model.clave = clave;
+                ce.SaveChanges();
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+
+        }
+    }
+}
