@@ -37,7 +37,7 @@ namespace JaldeTro
             try
             {
                 DateTime _fecha_dia = DateTime.Parse(fecha);
-                string path = "c:\\logSellalia\\" + DateConverter(_fecha_dia.ToShortDateString()).Replace("/", "-") + " LogSellalia.log";
+                string path = "c:/logSellalia/" + DateConverter(_fecha_dia.ToShortDateString()).Replace("/", "-") + " LogSellalia.log";
 
                 if (System.IO.File.Exists(path))
                 {
