@@ -95,7 +95,7 @@ namespace JaldeTro
         {
             try
             {
-                string tmpFichero = @"C:\FicherosBNP\ARCHIVOS_DE_DATOS\" + nombreArchivo;
+                string tmpFichero = @"C:/FicherosBNP/ARCHIVOS_DE_DATOS/" + nombreArchivo;
 
                 if (System.IO.File.Exists(tmpFichero))
                 {
@@ -172,7 +172,7 @@ namespace JaldeTro
                 string texto = "Carga final abortada, ocurrio un error extrayendo del fichero txt (" + DateTime.Now + ")";
                 EnviarCorreo(texto);
                 CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
-                culture = new CultureInfo("en-EN");
+                culture = new CultureInfo("en-US");
                 AuditoriaLog.LogSeguimiento("Web Emision no actualizado => Fecha Inicial: " + fechaInicial
                     + " Fecha Final: " + fechaFinal + " Hora Emision: "
                     + horaEmision);
@@ -188,7 +188,7 @@ namespace JaldeTro
         {
             try
             {
-                string tmpFichero = @"D:\web\ARCHIVOS_DE_DATOS\" + nombreArchivo;
+                string tmpFichero = @"D:/web/ARCHIVOS_DE_DATOS/" + nombreArchivo;
 
                 if (System.IO.File.Exists(tmpFichero))
                 {

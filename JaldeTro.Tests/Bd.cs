@@ -1,0 +1,40 @@
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace JaldeTro.Tests
+{
+    /// <summary>Consultas directas a la base de pruebas (a través del sustituto de SQL Server) y ficheros BNP de prueba.</summary>
+    static class Bd
+    {
+        public const string CarpetaDatos = "C:/FicherosBNP/ARCHIVOS_DE_DATOS/";
+
+        public static DataTable Consulta(string sql)
+        {
+            using (var c = new SqlConnection(ConfigurationManager.ConnectionStrings["sellaliaEntitiesService"].ConnectionString))
+            {
+                c.Open();
+                var tabla = new DataTable();
+                tabla.Load(new SqlCommand(sql, c).ExecuteReader());
+                return tabla;
+            }
+        }
+
+        public static object Valor(string sql)
+        {
+            return Consulta(sql).Rows[0][0];
+        }
+
+        /// <summary>Deja el fichero de datos/ en la carpeta de datos del cargador, con el contenido cambiado si se pide.</summary>
+        public static void PonerFichero(string nombre, string buscar = null, string poner = null)
+        {
+            Directory.CreateDirectory(CarpetaDatos);
+            string texto = File.ReadAllText("datos/FICHERO_ESTADOS_POSICION_04122026.txt");
+            File.WriteAllText(CarpetaDatos + nombre, buscar == null ? texto : texto.Replace(buscar, poner));
+        }
+    }
+}
