@@ -29,6 +29,19 @@ namespace JaldeTro.Tests
             return Consulta(sql).Rows[0][0];
         }
 
+        /// <summary>Carga el fichero BNP de prueba y da de alta la titularidad 9001 de sus dos titulares de la cuenta C001.</summary>
+        public static void CargarCartera()
+        {
+            PonerFichero("FICHERO_ESTADOS_POSICION_04122026.txt");
+            new GestionGuardarBD().LeerArchivo("FICHERO_ESTADOS_POSICION_04122026.txt");
+            GestionAltaParticipantes.setDatosParticipante(new excel_codigos_titularidad
+            {
+                CODIGO_CLIENTE = 9001, codigo_cuenta_x = "C001",
+                C1NOMBRE = "ANA", C1APELLIDOS = "GARCIA LOPEZ", C1DNINIF = "12345678Z",
+                C2NOMBRE = "LUIS", C2APELLIDOS = "PEREZ MARTIN", C2DNINIF = "87654321X"
+            });
+        }
+
         /// <summary>Deja el fichero de datos/ en la carpeta de datos del cargador, con el contenido cambiado si se pide.</summary>
         public static void PonerFichero(string nombre, string buscar = null, string poner = null)
         {

@@ -240,7 +240,8 @@ static class TSql
         s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "NOW()", I);
         s = Regex.Replace(s, @"\bscope_identity\s*\(\s*\)", "LAST_INSERT_ID()", I);
         s = Regex.Replace(s, @"@@ROWCOUNT\b", "ROW_COUNT()", I);
-        s = Regex.Replace(s, @"\bAS\s+(bigint|bit)\s*\)", "AS SIGNED)", I);
+        s = Regex.Replace(s, @"\bAS\s+(bigint|bit|int)\s*\)", "AS SIGNED)", I);
+        s = Regex.Replace(s, @"\bCHARINDEX\s*\(", "LOCATE(", I);
         s = Regex.Replace(s, @"\bDELETE\s+(?!FROM\b)", "DELETE FROM ", I);
         if (Regex.IsMatch(s, @"\bCREATE\s+TABLE\b", I))
         {
