@@ -11,6 +11,8 @@ namespace JaldeTro
 {
     public class GestionFicheroFTP
     {
+        private static string servidorFTP = System.Configuration.ConfigurationManager.AppSettings["ServidorFTP"];
+
         /// <summary>
         ///     COGER LISTADO DE LOS FICHEROS SUBIDOS EN EL FTP
         /// </summary>
@@ -20,7 +22,7 @@ namespace JaldeTro
             var nuevofichero = new FicheroDeCargaDBModel();
             try
             {
-                var requestDir = (FtpWebRequest)WebRequest.Create("ftp://203.0.113.10");
+                var requestDir = (FtpWebRequest)WebRequest.Create(servidorFTP);
 
                 requestDir.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
                 requestDir.UseBinary = true;
@@ -92,7 +94,7 @@ namespace JaldeTro
         /// </summary>
         public bool CheckIfFileExistsOnServer(string fileName)
         {
-            var request = (FtpWebRequest)WebRequest.Create(@"ftp://203.0.113.10/" + fileName);
+            var request = (FtpWebRequest)WebRequest.Create(servidorFTP + "/" + fileName);
             request.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
             request.Method = WebRequestMethods.Ftp.GetDateTimestamp;
 
@@ -122,14 +124,14 @@ namespace JaldeTro
         {
             try
             {
-                var rutaDestino = "C:\\FicherosBNP\\ARCHIVOS_DE_DATOS"; //local file 
+                var rutaDestino = "C:/FicherosBNP/ARCHIVOS_DE_DATOS"; //local file 
                 AuditoriaLog.LogSeguimiento("Intentando obtener fichero con nombre: " + fileName);
-                var uri = new Uri("ftp://203.0.113.10/" + fileName);
+                var uri = new Uri(servidorFTP + "/" + fileName);
                 if (uri.Scheme != Uri.UriSchemeFtp)
                 {
                     return;
                 }
-                var reqFtp = (FtpWebRequest)WebRequest.Create(new Uri("ftp://203.0.113.10/" + fileName));
+                var reqFtp = (FtpWebRequest)WebRequest.Create(new Uri(servidorFTP + "/" + fileName));
                 AuditoriaLog.LogSeguimiento("Creamos peticion");
                 reqFtp.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
                 reqFtp.KeepAlive = false;
@@ -142,8 +144,8 @@ namespace JaldeTro
                 AuditoriaLog.LogSeguimiento("Estado de la respuesta: " + response.StatusCode + " - " +
                                response.StatusDescription);
                 var responseStream = response.GetResponseStream();
-                AuditoriaLog.LogSeguimiento("Escribimos fichero en ruta: " + rutaDestino + "\\" + fileName);
-                var writeStream = new FileStream(rutaDestino + "\\" + fileName, FileMode.Create);
+                AuditoriaLog.LogSeguimiento("Escribimos fichero en ruta: " + rutaDestino + "/" + fileName);
+                var writeStream = new FileStream(rutaDestino + "/" + fileName, FileMode.Create);
 
                 var len = 2048;
                 var buffer = new byte[len];
@@ -168,9 +170,9 @@ namespace JaldeTro
         /// </summary>
         public void ExtractToZip(string filename)
         {
-            string rutaFichero = checkRuta("C:\\FicherosBNP\\ARCHIVOS_DE_DATOS", false).ToString();
-            string rutaDestino = checkRuta("C:\\FicherosBNP\\ARCHIVOS_DE_DATOS", false).ToString();
-            var rutaZIP = "\\" + filename;
+            string rutaFichero = checkRuta("C:/FicherosBNP/ARCHIVOS_DE_DATOS", false).ToString();
+            string rutaDestino = checkRuta("C:/FicherosBNP/ARCHIVOS_DE_DATOS", false).ToString();
+            var rutaZIP = "/" + filename;
 
             using (var archive = System.IO.Compression.ZipFile.OpenRead(rutaFichero + rutaZIP))
             {
@@ -285,7 +287,7 @@ namespace JaldeTro
         /// </summary>
         public bool FicheroExisteEnNuestroServidor(String nombreArchivo)
         {
-            if (File.Exists("C:\\FicherosBNP\\ARCHIVOS_DE_DATOS\\" + nombreArchivo))
+            if (File.Exists("C:/FicherosBNP/ARCHIVOS_DE_DATOS/" + nombreArchivo))
             {
                 return true;
             }
