@@ -43,10 +43,8 @@ class Sesion
             try
             {
                 byte[] datos;
-                while ((datos = LeerMensaje(out byte tipo, out byte estado)) != null)
+                while ((datos = LeerMensaje(out byte tipo)) != null)
                 {
-                    // Conexión reutilizada del pool: se deshace lo que quedara abierto.
-                    if ((estado & 0x08) != 0 && transaccion != 0) { Sql("ROLLBACK"); transaccion = 0; }
                     switch (tipo)
                     {
                         case 0x12: Enviar(PreLogin()); break;
@@ -54,7 +52,6 @@ class Sesion
                         case 0x01: Enviar(Ejecutar(Encoding.Unicode.GetString(datos, Cabeceras(datos), datos.Length - Cabeceras(datos)), new List<MySqlParameter>(), false)); break;
                         case 0x03: Enviar(Rpc(datos)); break;
                         case 0x0E: Enviar(Transaccion(datos)); break;
-                        case 0x06: Enviar(new Tokens().Done(0xFD, 0x20, 0, 0)); break;
                     }
                 }
             }
@@ -62,17 +59,17 @@ class Sesion
         }
     }
 
-    byte[] LeerMensaje(out byte tipo, out byte estado)
+    byte[] LeerMensaje(out byte tipo)
     {
         var mensaje = new MemoryStream();
-        tipo = estado = 0;
+        tipo = 0;
         byte[] cabecera = new byte[8];
         do
         {
             if (!Leer(cabecera)) return null;
             byte[] cuerpo = new byte[(cabecera[2] << 8 | cabecera[3]) - 8];
             if (!Leer(cuerpo)) return null;
-            if (mensaje.Length == 0) { tipo = cabecera[0]; estado = cabecera[1]; }
+            tipo = cabecera[0];
             mensaje.Write(cuerpo);
         } while ((cabecera[1] & 0x01) == 0);
         return mensaje.ToArray();
@@ -310,63 +307,38 @@ static class Valores
                 p += n;
                 if (n == 0) return DBNull.Value;
                 if (tipo == 0x68) return d[i] != 0;
-                if (tipo == 0x6D) return n == 4 ? BitConverter.ToSingle(d, i) : BitConverter.ToDouble(d, i);
-                if (tipo == 0x6F) return n == 4
-                    ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(d, i)).AddMinutes(BitConverter.ToUInt16(d, i + 2))
-                    : new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(d, i)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(d, i + 4) * 10 / 3.0));
-                return n switch { 1 => d[i], 2 => BitConverter.ToInt16(d, i), 4 => BitConverter.ToInt32(d, i), _ => (object)BitConverter.ToInt64(d, i) };
+                if (tipo == 0x6D) return BitConverter.ToDouble(d, i);
+                if (tipo == 0x6F) return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(d, i)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(d, i + 4) * 10 / 3.0));
+                return n == 4 ? BitConverter.ToInt32(d, i) : (object)BitConverter.ToInt64(d, i);
             }
-            case 0x28: case 0x2A:
+            case 0x2A:
             {
-                int escala = tipo == 0x2A ? d[p++] : 0;
+                int escala = d[p++];
                 int n = d[p++];
                 int i = p;
                 p += n;
                 if (n == 0) return DBNull.Value;
                 long tiempo = 0;
-                for (int k = n - 4; k >= 0 && tipo == 0x2A; k--) tiempo = tiempo << 8 | d[i + k];
+                for (int k = n - 4; k >= 0; k--) tiempo = tiempo << 8 | d[i + k];
                 int dias = d[i + n - 3] | d[i + n - 2] << 8 | d[i + n - 1] << 16;
                 return new DateTime(1, 1, 1).AddDays(dias).AddTicks(tiempo * (long)Math.Pow(10, 7 - escala));
             }
-            case 0x6A: case 0x6C:
-            {
-                int escala = d[p + 2];
-                p += 3;
-                int n = d[p++];
-                int i = p;
-                p += n;
-                if (n == 0) return DBNull.Value;
-                decimal v = 0;
-                for (int k = n - 1; k >= 1; k--) v = v * 256 + d[i + k];
-                v /= (decimal)Math.Pow(10, escala);
-                return d[i] == 1 ? v : -v;
-            }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF:
+            case 0xE7:
             {
                 ushort max = BitConverter.ToUInt16(d, p);
                 p += 7; // longitud máxima y collation
-                Encoding cod = tipo == 0xE7 || tipo == 0xEF ? Encoding.Unicode : Encoding.Latin1;
-                if (max == 0xFFFF) return Plp(d, ref p, cod);
+                if (max == 0xFFFF) return Plp(d, ref p);
                 int n = BitConverter.ToUInt16(d, p);
                 p += 2;
                 if (n == 0xFFFF) return DBNull.Value;
                 p += n;
-                return cod.GetString(d, p - n, n);
-            }
-            case 0x63: case 0x23:
-            {
-                p += 9; // longitud máxima y collation
-                int n = BitConverter.ToInt32(d, p);
-                p += 4;
-                if (n < 0) return DBNull.Value;
-                p += n;
-                return (tipo == 0x63 ? Encoding.Unicode : Encoding.Latin1).GetString(d, p - n, n);
+                return Encoding.Unicode.GetString(d, p - n, n);
             }
         }
         throw new NotSupportedException("Tipo de parámetro TDS no admitido: 0x" + tipo.ToString("X2"));
     }
 
-    static object Plp(byte[] d, ref int p, Encoding cod)
+    static object Plp(byte[] d, ref int p)
     {
         ulong total = BitConverter.ToUInt64(d, p);
         p += 8;
@@ -378,7 +350,7 @@ static class Valores
             datos.Write(d, p, n);
         }
         p += 4;
-        return cod.GetString(datos.ToArray());
+        return Encoding.Unicode.GetString(datos.ToArray());
     }
 }
 
