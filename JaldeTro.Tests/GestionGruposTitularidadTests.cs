@@ -59,7 +59,7 @@ namespace JaldeTro.Tests
         {
             GestionGruposTitularidad.setGruposTitularidadCajaGruposConcedePermiso("87654321X", new[] { "9001" });
 
-            GestionGruposTitularidad.setGruposTitularidadCajaGruposConcedePermiso("87654321X", new[] { "7001", "X" });
+            Assert.False(GestionGruposTitularidad.setGruposTitularidadCajaGruposConcedePermiso("87654321X", new[] { "7001", "X" }));
 
             Assert.Equal(new[] { "9001" }, GestionGruposTitularidad.getGruposTitularidadCajaGruposConcedePermiso("87654321X").Select(x => x.Value));
         }

@@ -34,6 +34,17 @@ namespace JaldeTro.Tests
         }
 
         [Fact]
+        public void UnCotitularConApostrofeSeCarga()
+        {
+            Bd.PonerFichero("FICHERO_APOSTROFE.txt", "LUIS;PEREZ MARTIN", "LUIS;O'NEILL MARTIN");
+
+            new GestionGuardarBD().LeerArchivo("FICHERO_APOSTROFE.txt");
+
+            Assert.Equal(1, ConsultasDB.GetLastCharge().Rows[0]["Estado"]);
+            Assert.Equal("O'NEILL MARTIN", Bd.Valor("SELECT apellidos FROM sellalia_web_cabecera WHERE nif = '87654321X'"));
+        }
+
+        [Fact]
         public void UnaLineaErroneaSeDeshaceConEstado2()
         {
             Bd.PonerFichero(Fichero);

@@ -106,7 +106,7 @@ namespace JaldeTro
             }
             catch (WebException ex)
             {
-                if (((FtpWebResponse)ex.Response).StatusCode ==
+                if (((FtpWebResponse)ex.Response)?.StatusCode ==
                     FtpStatusCode.ActionNotTakenFileUnavailable)
                 {
                     AuditoriaLog.LogSeguimiento("No se encontro el fichero FTP" + DateTime.Now);

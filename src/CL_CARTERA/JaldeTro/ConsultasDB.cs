@@ -81,6 +81,29 @@ namespace JaldeTro
                 }
             }
         }
+        //Transacción en una conexión propia: quien la usa la confirma y cierra su conexión
+        public static SqlTransaction EmpezarTransaccion()
+        {
+            SqlConnection conn = new SqlConnection(connectionBBDD);
+            conn.Open();
+            return conn.BeginTransaction();
+        }
+        public static bool DeleteTableQuery(string query, SqlTransaction transaccion)
+        {
+            using (SqlCommand command = new SqlCommand(query, transaccion.Connection, transaccion))
+                command.ExecuteScalar();
+
+            return true;
+        }
+        public static bool InsertTableQuery(string query, SqlTransaction transaccion)
+        {
+            using (SqlCommand command = new SqlCommand(query, transaccion.Connection, transaccion))
+            {
+                command.CommandTimeout = 24000;
+                command.ExecuteScalar();
+            }
+            return true;
+        }
         public static bool UpdateTableQuery(string query)
         {
             using (SqlConnection conn = new SqlConnection(dbConectionString))

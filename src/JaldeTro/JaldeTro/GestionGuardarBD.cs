@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Net;
@@ -474,7 +475,7 @@ namespace JaldeTro
                         }
 
                         tmpStrGuardar = "insert into sellalia_web_cabecera_temp (codigo_titular, nif, nombre, apellidos, codigo_fondo, nombre_fondo, es_primer_titular, codigo_comercializador) ";
-                        tmpStrGuardar += " VALUES ('" + codigoTitular + "','" + nif2 + "','" + nombre2 + "','" + apellidos2 + "'," + codigoFondo + ",'" + nombreFondo + "', " + intEsPrimerTitular + ", '" + codigoComerc + "')";
+                        tmpStrGuardar += " VALUES ('" + codigoTitular + "', @nif, @nombre, @apellidos," + codigoFondo + ",'" + nombreFondo + "', " + intEsPrimerTitular + ", '" + codigoComerc + "')";
 
                         if (bDebug)
                         {
@@ -485,7 +486,7 @@ namespace JaldeTro
 
                         if (!bmodoInocuo)
                             
-                            ConsultasDB.InsertTableQuery(tmpStrGuardar);
+                            ConsultasDB.genericQuery(tmpStrGuardar, new List<string> { "@nif", "@nombre", "@apellidos" }, new List<string> { nif2, nombre2, apellidos2 });
 
                         if (nif2 == "00000000T")
                         {
@@ -496,9 +497,9 @@ namespace JaldeTro
                         {
                             // Insertamos el valor del titular principal para relaciones.
                             tmpStrGuardar = "insert into sellalia_web_1ertitular_cuentas_temp (nif, codigo_cuenta, codigo_fondo, codigo_titular) ";
-                            tmpStrGuardar += " VALUES ('" + nif2 + "', '" + codigoCuenta + "', " + codigoFondo + ", '" + codigoTitular + "')";
+                            tmpStrGuardar += " VALUES (@nif, '" + codigoCuenta + "', " + codigoFondo + ", '" + codigoTitular + "')";
                             if (!bmodoInocuo)
-                                ConsultasDB.InsertTableQuery(tmpStrGuardar);
+                                ConsultasDB.genericQuery(tmpStrGuardar, new List<string> { "@nif" }, new List<string> { nif2 });
 
                             if (nif2 == "00000000T")
                             {
@@ -731,49 +732,56 @@ namespace JaldeTro
         /// </summary>
         private void CopiadoFinalTablas()
         {
-            LimpiarTablasReales();
-
-            string tmpQuery6 = "INSERT INTO [dbo].[sellalia_web_1ertitular_cuentas] ([timestamp] ,[nif] ,[codigo_cuenta] ,[codigo_fondo] ,[codigo_titular]) " +
-                " SELECT [timestamp] ,[nif] ,[codigo_cuenta] ,[codigo_fondo] ,[codigo_titular] FROM [dbo].[sellalia_web_1ertitular_cuentas_temp];";
-
-            string tmpQuery1 = "INSERT INTO [dbo].[sellalia_web_cabecera] ([timestamp] ,[codigo_titular] ,[nif] ,[nombre] ,[apellidos] ,[codigo_fondo] ,[nombre_fondo] ,[es_primer_titular] ,[codigo_comercializador]) " +
-                "SELECT [timestamp] ,[codigo_titular] ,[nif] ,[nombre] ,[apellidos] ,[codigo_fondo] ,[nombre_fondo]  ,[es_primer_titular] ,[codigo_comercializador] FROM [dbo].[sellalia_web_cabecera_temp];";
-
-            string tmpQuery2 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_3] ([timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[fecha_operacion],[fecha_valor] ,[tipo_operacion] ,[participaciones] ,[valor_liquidativo] ,[efectivo] ,[liquido] ,[comision] ,[plusvalia_bruta] ,[plusvalia_fiscal] ,[retencion]) " +
-                "SELECT [timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[fecha_operacion] ,[fecha_valor] ,[tipo_operacion] ,[participaciones] ,[valor_liquidativo] ,[efectivo] ,[liquido] ,[comision] ,[plusvalia_bruta] ,[plusvalia_fiscal] ,[retencion] " +
-                "FROM [dbo].[sellalia_web_regs_tipo_3_temp];";
-
-            string tmpQuery3 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_4] ([timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion]) " +
-                "SELECT [timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion] " +
-                "FROM [sellalia_web_regs_tipo_4_temp];";
-
-            string tmpQuery4 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_5] ([timestamp] ,[nif] ,[siglas_domicilio] ,[domicilio] ,[num_casa] ,[piso_letra] ,[codigo_provincia] ,[cp] ,[poblacion] ,[nacion] ,[atencion_de] ,[prov_extranjera] ,[cp_extranjero]) " +
-                "SELECT [timestamp] ,[nif] ,[siglas_domicilio] ,[domicilio] ,[num_casa] ,[piso_letra] ,[codigo_provincia] ,[cp] ,[poblacion] ,[nacion] ,[atencion_de] ,[prov_extranjera] ,[cp_extranjero] " +
-                "FROM [dbo].[sellalia_web_regs_tipo_5_temp];";
-
-            string tmpQuery5 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_4_historico] ([timestamp] ,[fecha_saldos] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion]) " +
-                "SELECT [timestamp] ,[fecha_saldos] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion] " +
-                "FROM [sellalia_web_regs_tipo_4_historico_temp];";
-
-            AuditoriaLog.LogSeguimiento("Iniciamos volcado de datos temporales a las tablas reales");
-            ConsultasDB.InsertTableQuery(tmpQuery6);
-            ConsultasDB.InsertTableQuery(tmpQuery1);
-            ConsultasDB.InsertTableQuery(tmpQuery2);
-            ConsultasDB.InsertTableQuery(tmpQuery3);
-            ConsultasDB.InsertTableQuery(tmpQuery4);
-
-            if (GLOB_boolImportaSaldos == true) // Solo se ejecuta la importación histórica cuando sea necesario
+            // Vaciado y copiado en una sola transacción: si falla una copia, las tablas reales quedan como estaban
+            SqlTransaction transaccion = ConsultasDB.EmpezarTransaccion();
+            using (SqlConnection conn = transaccion.Connection)
+            using (transaccion)
             {
-                AuditoriaLog.LogSeguimiento("copiamos datos en el historico");
-                ConsultasDB.InsertTableQuery(tmpQuery5);
-                AuditoriaLog.LogSeguimiento("Copiado correcto, fin del proceso de carga");
+                LimpiarTablasReales(transaccion);
+
+                string tmpQuery6 = "INSERT INTO [dbo].[sellalia_web_1ertitular_cuentas] ([timestamp] ,[nif] ,[codigo_cuenta] ,[codigo_fondo] ,[codigo_titular]) " +
+                    " SELECT [timestamp] ,[nif] ,[codigo_cuenta] ,[codigo_fondo] ,[codigo_titular] FROM [dbo].[sellalia_web_1ertitular_cuentas_temp];";
+
+                string tmpQuery1 = "INSERT INTO [dbo].[sellalia_web_cabecera] ([timestamp] ,[codigo_titular] ,[nif] ,[nombre] ,[apellidos] ,[codigo_fondo] ,[nombre_fondo] ,[es_primer_titular] ,[codigo_comercializador]) " +
+                    "SELECT [timestamp] ,[codigo_titular] ,[nif] ,[nombre] ,[apellidos] ,[codigo_fondo] ,[nombre_fondo]  ,[es_primer_titular] ,[codigo_comercializador] FROM [dbo].[sellalia_web_cabecera_temp];";
+
+                string tmpQuery2 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_3] ([timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[fecha_operacion],[fecha_valor] ,[tipo_operacion] ,[participaciones] ,[valor_liquidativo] ,[efectivo] ,[liquido] ,[comision] ,[plusvalia_bruta] ,[plusvalia_fiscal] ,[retencion]) " +
+                    "SELECT [timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[fecha_operacion] ,[fecha_valor] ,[tipo_operacion] ,[participaciones] ,[valor_liquidativo] ,[efectivo] ,[liquido] ,[comision] ,[plusvalia_bruta] ,[plusvalia_fiscal] ,[retencion] " +
+                    "FROM [dbo].[sellalia_web_regs_tipo_3_temp];";
+
+                string tmpQuery3 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_4] ([timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion]) " +
+                    "SELECT [timestamp] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion] " +
+                    "FROM [sellalia_web_regs_tipo_4_temp];";
+
+                string tmpQuery4 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_5] ([timestamp] ,[nif] ,[siglas_domicilio] ,[domicilio] ,[num_casa] ,[piso_letra] ,[codigo_provincia] ,[cp] ,[poblacion] ,[nacion] ,[atencion_de] ,[prov_extranjera] ,[cp_extranjero]) " +
+                    "SELECT [timestamp] ,[nif] ,[siglas_domicilio] ,[domicilio] ,[num_casa] ,[piso_letra] ,[codigo_provincia] ,[cp] ,[poblacion] ,[nacion] ,[atencion_de] ,[prov_extranjera] ,[cp_extranjero] " +
+                    "FROM [dbo].[sellalia_web_regs_tipo_5_temp];";
+
+                string tmpQuery5 = "INSERT INTO [dbo].[sellalia_web_regs_tipo_4_historico] ([timestamp] ,[fecha_saldos] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion]) " +
+                    "SELECT [timestamp] ,[fecha_saldos] ,[codigo_titular] ,[codigo_fondo] ,[codigo_cuenta] ,[saldo_actual] ,[valor_liquidativo] ,[total_valoracion] ,[percent_patrimonio] ,[pyg_no_realizadas] ,[rtbdad_bruta_inversion] ,[tae_media_inversion] " +
+                    "FROM [sellalia_web_regs_tipo_4_historico_temp];";
+
+                AuditoriaLog.LogSeguimiento("Iniciamos volcado de datos temporales a las tablas reales");
+                ConsultasDB.InsertTableQuery(tmpQuery6, transaccion);
+                ConsultasDB.InsertTableQuery(tmpQuery1, transaccion);
+                ConsultasDB.InsertTableQuery(tmpQuery2, transaccion);
+                ConsultasDB.InsertTableQuery(tmpQuery3, transaccion);
+                ConsultasDB.InsertTableQuery(tmpQuery4, transaccion);
+
+                if (GLOB_boolImportaSaldos == true) // Solo se ejecuta la importación histórica cuando sea necesario
+                {
+                    AuditoriaLog.LogSeguimiento("copiamos datos en el historico");
+                    ConsultasDB.InsertTableQuery(tmpQuery5, transaccion);
+                    AuditoriaLog.LogSeguimiento("Copiado correcto, fin del proceso de carga");
+                }
+                transaccion.Commit();
             }
         }
 
         /// <summary>
         /// Vacía las tablas reales antes de copiar en ellas los datos de las tablas temporales.
         /// </summary>
-        private void LimpiarTablasReales()
+        private void LimpiarTablasReales(SqlTransaction transaccion)
         {
             string tmpQuery1 = "DELETE FROM sellalia_web_1ertitular_cuentas;";
             string tmpQuery2 = "DELETE FROM sellalia_web_cabecera;";
@@ -784,7 +792,7 @@ namespace JaldeTro
             string tmpQuery = tmpQuery1 + tmpQuery2 + tmpQuery3 + tmpQuery4 + tmpQuery5;
 
             AuditoriaLog.LogSeguimiento("Iniciamos limpieza de tablas reales");
-            ConsultasDB.DeleteTableQuery(tmpQuery);
+            ConsultasDB.DeleteTableQuery(tmpQuery, transaccion);
         }
 
         /// <summary>

@@ -207,6 +207,7 @@ namespace JaldeTro
                         catch (Exception e)
                         {
                             transaction.Rollback();
+                            return false;
                         }
                     }
 
