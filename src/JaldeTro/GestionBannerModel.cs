@@ -13,14 +13,14 @@ namespace JaldeTro
                 sellalia_graficas_valores_d ultimaFecha = sellaliaEntities.sellalia_graficas_valores_d.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos la fecha del año pasado
-                DateTime today = Convert.ToDateTime(DateTime.Now.ToString().ToString());
+                DateTime today = DateTime.Now;
                 int anyo = today.Year - 1;
                 DateTime fechaFinal = new DateTime(anyo, 12, 31);
 
                 sellalia_graficas_valores_d lastYearFecha = sellaliaEntities.sellalia_graficas_valores_d.Where(c => c.fecha <= fechaFinal).OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Calculamos el porcentaje de rentabilidad del año pasado a este año
-                double resta = ((double)ultimaFecha.valor_liquidativo.Value - (double)lastYearFecha.valor_liquidativo.Value) / (double)lastYearFecha.valor_liquidativo.Value * 100;
+                double resta = (ultimaFecha.valor_liquidativo.Value - lastYearFecha.valor_liquidativo.Value) / lastYearFecha.valor_liquidativo.Value * 100;
 
 
                 //Devolvemos el resultado
@@ -36,14 +36,14 @@ namespace JaldeTro
                 sellalia_graficas_valores_u ultimaFecha = sellaliaEntities.sellalia_graficas_valores_u.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos la fecha del año pasado
-                DateTime today = Convert.ToDateTime(DateTime.Now.ToString().ToString());
+                DateTime today = DateTime.Now;
                 int anyo = today.Year - 1;
                 DateTime fechaFinal = new DateTime(anyo, 12, 31);
 
                 sellalia_graficas_valores_u lastYearFecha = sellaliaEntities.sellalia_graficas_valores_u.Where(c => c.fecha <= fechaFinal).OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Calculamos el porcentaje de rentabilidad del año pasado a este año
-                double resta = ((double)ultimaFecha.valor_liquidativo.Value - (double)lastYearFecha.valor_liquidativo.Value) / (double)lastYearFecha.valor_liquidativo.Value * 100;
+                double resta = (ultimaFecha.valor_liquidativo.Value - lastYearFecha.valor_liquidativo.Value) / lastYearFecha.valor_liquidativo.Value * 100;
 
 
                 //Devolvemos el resultado
@@ -60,14 +60,14 @@ namespace JaldeTro
                 sellalia_valores_pareturn ultimaFecha = sellaliaEntities.sellalia_valores_pareturn.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos la fecha del año pasado
-                DateTime today = Convert.ToDateTime(DateTime.Now.ToString().ToString());
+                DateTime today = DateTime.Now;
                 int anyo = today.Year - 1;
                 DateTime fechaFinal = new DateTime(anyo, 12, 31);
 
                 sellalia_valores_pareturn lastYearFecha = sellaliaEntities.sellalia_valores_pareturn.Where(c => c.fecha <= fechaFinal).OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Calculamos el porcentaje de rentabilidad del año pasado a este año
-                double resta = ((double)ultimaFecha.valor_liquidativo.Value - (double)lastYearFecha.valor_liquidativo.Value) / (double)lastYearFecha.valor_liquidativo.Value * 100;
+                double resta = (ultimaFecha.valor_liquidativo.Value - lastYearFecha.valor_liquidativo.Value) / lastYearFecha.valor_liquidativo.Value * 100;
 
 
                 //Devolvemos el resultado
@@ -84,14 +84,14 @@ namespace JaldeTro
                 sellalia_valores_income ultimaFecha = sellaliaEntities.sellalia_valores_income.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos la fecha del año pasado
-                DateTime today = Convert.ToDateTime(DateTime.Now.ToString().ToString());
+                DateTime today = DateTime.Now;
                 int anyo = today.Year - 1;
                 DateTime fechaFinal = new DateTime(anyo, 12, 31);
 
                 sellalia_valores_income lastYearFecha = sellaliaEntities.sellalia_valores_income.Where(c => c.fecha <= fechaFinal).OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Calculamos el porcentaje de rentabilidad del año pasado a este año
-                double resta = ((double)ultimaFecha.valor_liquidativo.Value - (double)lastYearFecha.valor_liquidativo.Value) / (double)lastYearFecha.valor_liquidativo.Value * 100;
+                double resta = (ultimaFecha.valor_liquidativo.Value - lastYearFecha.valor_liquidativo.Value) / lastYearFecha.valor_liquidativo.Value * 100;
 
 
                 //Devolvemos el resultado
@@ -109,7 +109,7 @@ namespace JaldeTro
                 sellalia_graficas_valores_d ultimaFecha = sellaliaEntities.sellalia_graficas_valores_d.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos el valor liquidativo
-                double valoliquidativo = (double)ultimaFecha.valor_liquidativo.Value;
+                double valoliquidativo = ultimaFecha.valor_liquidativo.Value;
 
                 //Devolvemos el resultado
                 return valoliquidativo.ToString("0.##");
@@ -125,7 +125,7 @@ namespace JaldeTro
                 sellalia_graficas_valores_u ultimaFecha = sellaliaEntities.sellalia_graficas_valores_u.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos el valor liquidativo
-                double valoliquidativo = (double)ultimaFecha.valor_liquidativo.Value;
+                double valoliquidativo = ultimaFecha.valor_liquidativo.Value;
 
 
                 //Devolvemos el resultado
@@ -142,7 +142,7 @@ namespace JaldeTro
                 sellalia_valores_pareturn ultimaFecha = sellaliaEntities.sellalia_valores_pareturn.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos el valor liquidativo
-                double valoliquidativo = (double)ultimaFecha.valor_liquidativo.Value;
+                double valoliquidativo = ultimaFecha.valor_liquidativo.Value;
 
 
                 //Devolvemos el resultado
@@ -158,7 +158,7 @@ namespace JaldeTro
                 sellalia_valores_income ultimaFecha = sellaliaEntities.sellalia_valores_income.OrderByDescending(c => c.fecha).FirstOrDefault();
 
                 //Obtenemos el valor liquidativo
-                double valoliquidativo = (double)ultimaFecha.valor_liquidativo.Value;
+                double valoliquidativo = ultimaFecha.valor_liquidativo.Value;
 
 
                 //Devolvemos el resultado
@@ -171,7 +171,7 @@ namespace JaldeTro
         public static string year()
         {
             //Obtenemos el año actual
-            DateTime today = Convert.ToDateTime(DateTime.Now.ToString().ToString());
+            DateTime today = DateTime.Now;
             int anyo = today.Year;
             //Devolvemos el resultado
             string result = anyo.ToString();
@@ -185,7 +185,7 @@ namespace JaldeTro
                 //Obtenemos la ultima fecha
                 sellalia_graficas_valores_u ultimaFecha = sellaliaEntities.sellalia_graficas_valores_u.OrderByDescending(c => c.fecha).FirstOrDefault();
                 //Pasamos la fecha a datetime para poder extraer el dia el mes y el año
-                DateTime fechamod = Convert.ToDateTime(ultimaFecha.fecha.ToString());
+                DateTime fechamod = ultimaFecha.fecha.Value;
 
                 //Extraemos por separado cada campo
                 string dia = fechamod.Day.ToString();

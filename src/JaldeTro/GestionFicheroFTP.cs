@@ -170,8 +170,8 @@ namespace JaldeTro
         /// </summary>
         public void ExtractToZip(string filename)
         {
-            string rutaFichero = checkRuta("C:/FicherosBNP/ARCHIVOS_DE_DATOS", false).ToString();
-            string rutaDestino = checkRuta("C:/FicherosBNP/ARCHIVOS_DE_DATOS", false).ToString();
+            string rutaFichero = checkRuta("C:/FicherosBNP/ARCHIVOS_DE_DATOS", false);
+            string rutaDestino = checkRuta("C:/FicherosBNP/ARCHIVOS_DE_DATOS", false);
             var rutaZIP = "/" + filename;
 
             using (var archive = System.IO.Compression.ZipFile.OpenRead(rutaFichero + rutaZIP))
@@ -259,9 +259,8 @@ namespace JaldeTro
             AuditoriaLog.LogSeguimiento(contenido);
         }
 
-        private Object horaminuto()
+        private string horaminuto()
         {
-            ;
             return DateTime.Now.Hour.ToString() + ":" + anadircero(DateTime.Now.Minute.ToString());
         }
 

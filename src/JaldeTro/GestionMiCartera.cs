@@ -113,7 +113,7 @@ namespace JaldeTro
             {
                 sellaliaEntities entities = new sellaliaEntities();
                 var fechita = entities.sellalia_web_emision.OrderByDescending(c=> c.id_registro).Select(c=>c.fecha_inicial).FirstOrDefault();
-                DateTime fecha = Convert.ToDateTime(fechita.ToString());
+                DateTime fecha = fechita.Value;
                 String dia = fecha.Day.ToString("0#");
                 String mes = fecha.Month.ToString("0#");
                 String año = fecha.Year.ToString();

@@ -13,7 +13,7 @@ namespace JaldeTro
             try
             {
                 var entities = new sellaliaEntities();
-                var objetosrentabilidad = entities.sellalia_web_rentabilidad.Select(c => c).FirstOrDefault();
+                var objetosrentabilidad = entities.sellalia_web_rentabilidad.FirstOrDefault();
                 return objetosrentabilidad;
             }
             catch (Exception)

@@ -11,7 +11,7 @@ namespace JaldeTro
             try
             {
                 var entities = new sellaliaEntities();
-                var objetosrentabilidad = entities.sellalia_web_sharpe.Select(c => c).FirstOrDefault();
+                var objetosrentabilidad = entities.sellalia_web_sharpe.FirstOrDefault();
                 return objetosrentabilidad;
             }
             catch (Exception)

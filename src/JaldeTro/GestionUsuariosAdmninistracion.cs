@@ -16,7 +16,7 @@ namespace JaldeTro
                 usuario = "";
 
                 var entities = new sellaliaEntities();
-                var lstdatos = entities.sellalia_web_config.Select(c => c);
+                var lstdatos = entities.sellalia_web_config;
                 usuario = lstdatos.Where(x => x.clave.Equals("usuario_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
                 constraseniaSinEncriptar = lstdatos.Where(x => x.clave.Equals("clave_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
 

@@ -14,7 +14,6 @@ namespace JaldeTro
                 sellaliaEntities ce = new sellaliaEntities();
 
                 var model = ce.sellalia_web_config
-                        .Select(c => c)
                         .Where(x => x.clave.Equals("clave_maestra_clientes"))
                         .FirstOrDefault();
 
@@ -32,7 +31,7 @@ namespace JaldeTro
             {
                 sellaliaEntities ce = new sellaliaEntities();
 
-                var result = ce.sellalia_web_claves.Select(c => c)
+                var result = ce.sellalia_web_claves
                                                    .Where(x => x.clave.Equals(clave))
                                                    .Where(x => x.nif.Equals(usuario))
                                                    .FirstOrDefault();
@@ -51,11 +50,11 @@ namespace JaldeTro
             {
                 sellaliaEntities ce = new sellaliaEntities();
 
-                var result = ce.sellalia_web_cabecera.Select(c => c)
+                var result = ce.sellalia_web_cabecera
                                                    .Where(x => x.nif.Equals(usuario))
                                                    .FirstOrDefault();
 
-                return result.nombre.ToString();
+                return result.nombre;
             }
             catch (Exception ex)
             {
@@ -70,7 +69,7 @@ namespace JaldeTro
             {
                 sellaliaEntities ce = new sellaliaEntities();
 
-                var model = ce.sellalia_web_claves.Select(c => c)
+                var model = ce.sellalia_web_claves
                                                .Where(x => x.nif.Equals(usuario))
                                                .FirstOrDefault();
 

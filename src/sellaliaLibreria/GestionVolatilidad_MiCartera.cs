@@ -12,7 +12,7 @@ namespace JaldeTro
             {
                 sellaliaEntities ce = new sellaliaEntities();
                 
-                var result = ce.sellalia_web_volatilidad.Select(c => c).FirstOrDefault();
+                var result = ce.sellalia_web_volatilidad.FirstOrDefault();
 
                 return result;
             }

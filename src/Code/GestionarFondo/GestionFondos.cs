@@ -218,7 +218,6 @@ namespace JaldeTro
             {
                 List<View_valoresSellalia> v1 =new sellaliaEntities()
                            .View_valoresSellalia
-                           .Select(c =>c)
                            .OrderByDescending(x => x.fecha)
                            .ToList();
                 return v1;

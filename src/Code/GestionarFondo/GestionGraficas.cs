@@ -14,7 +14,7 @@ namespace JaldeTro
             {
                 sellaliaEntities m = new sellaliaEntities();
                 CultureInfo provider = new CultureInfo("es-ES", true);
-                List<sellalia_graficas_valores_d> v1 =m.sellalia_graficas_valores_d.Select(c => c).ToList();
+                List<sellalia_graficas_valores_d> v1 =m.sellalia_graficas_valores_d.ToList();
                 if (!string.IsNullOrEmpty(fechaIni) && !fechaIni.Equals("null"))
                 {
                     DateTime dtfechaIni = DateTime.Parse(fechaIni, provider, DateTimeStyles.AssumeLocal);
@@ -45,7 +45,7 @@ namespace JaldeTro
             {
                 sellaliaEntities m = new sellaliaEntities();
                 CultureInfo provider = new CultureInfo("es-ES", true);
-                List<sellalia_graficas_valores_u> v1 = m.sellalia_graficas_valores_u.Select(c => c).ToList(); ;
+                List<sellalia_graficas_valores_u> v1 = m.sellalia_graficas_valores_u.ToList();
                 if (!string.IsNullOrEmpty(fechaIni) && !fechaIni.Equals("null"))
                 {
                     DateTime dtfechaIni = DateTime.Parse(fechaIni, provider, DateTimeStyles.AssumeLocal);
@@ -73,7 +73,7 @@ namespace JaldeTro
             {
                 sellaliaEntities cn = new sellaliaEntities(); 
                 CultureInfo provider = new CultureInfo("es-ES", true);
-                List<sellalia_valores_pareturn> v1 = cn.sellalia_valores_pareturn.Select(c => c).ToList();
+                List<sellalia_valores_pareturn> v1 = cn.sellalia_valores_pareturn.ToList();
                 if (!string.IsNullOrEmpty(fechaIni) && !fechaIni.Equals("null"))
                 {
                     DateTime dtfechaIni = DateTime.Parse(fechaIni, provider, DateTimeStyles.AssumeLocal);
@@ -99,7 +99,7 @@ namespace JaldeTro
             {
                 sellaliaEntities cn = new sellaliaEntities();
                 CultureInfo provider = new CultureInfo("es-ES", true);
-                List<sellalia_valores_income> v1 = cn.sellalia_valores_income.Select(c => c).ToList();
+                List<sellalia_valores_income> v1 = cn.sellalia_valores_income.ToList();
                 if (!string.IsNullOrEmpty(fechaIni) && !fechaIni.Equals("null"))
                 {
                     DateTime dtfechaIni = DateTime.Parse(fechaIni, provider, DateTimeStyles.AssumeLocal);
