@@ -31,8 +31,7 @@ namespace JaldeTro
 
             catch (Exception ex)
             {
-                List<View_listaGestionUsuarios> provisional2 = new List<View_listaGestionUsuarios>();
-                return provisional2;
+                return new List<View_listaGestionUsuarios>();
             }
         }
 
@@ -48,8 +47,7 @@ namespace JaldeTro
 
             catch (Exception ex)
             {
-                sellalia_web_cabecera provisional2 = new sellalia_web_cabecera();
-                return provisional2;
+                return new sellalia_web_cabecera();
             }
         }
 

@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
-using System.Text.RegularExpressions;
 
 namespace JaldeTro
 {
@@ -32,15 +31,13 @@ namespace JaldeTro
             vTexto = vTexto.Replace("\t", " ");
             //Para que lo pillé cuando se hace el INSERT
             vTexto = vTexto.Trim();
-            Regex multiEspacios = new Regex(@"\s{2,}");
 
             return vTexto;
         }
 
         private string PreparaCadena2(string vTexto)
         {
-            string tmpStr = "";
-            tmpStr = vTexto == null ? "" : vTexto;
+            string tmpStr = vTexto == null ? "" : vTexto;
 
             tmpStr = tmpStr.Replace("'", "''");
             tmpStr = QuitaSimbolosRaros(tmpStr);
@@ -115,14 +112,12 @@ namespace JaldeTro
                         string[] tmpLinea = System.IO.File.ReadAllLines(tmpFichero, System.Text.Encoding.Default);
                         AuditoriaLog.LogSeguimiento("Iniciamos proceso de carga -> " + System.DateTime.Now + ")");
                         EnviarCorreoInicio("Ha comenzado el proceso de actualización de datos. " + DateTime.Today);
-                        int alterna = 1;
 
                         LimpiarTablasTemporales();
 
                         foreach (string entradaLinea in tmpLinea)
                         {
                             ProcesaLinea(entradaLinea);
-                            alterna = ((alterna % 2) + 1);
                         }
 
                         if (GLOB_boolImportaSaldos == false)
@@ -172,8 +167,6 @@ namespace JaldeTro
             {
                 string texto = "Carga final abortada, ocurrio un error extrayendo del fichero txt (" + DateTime.Now + ")";
                 EnviarCorreo(texto);
-                CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
-                culture = new CultureInfo("en-US");
                 AuditoriaLog.LogSeguimiento("Web Emision no actualizado => Fecha Inicial: " + fechaInicial
                     + " Fecha Final: " + fechaFinal + " Hora Emision: "
                     + horaEmision);
@@ -208,12 +201,10 @@ namespace JaldeTro
                         string[] tmpLinea = System.IO.File.ReadAllLines(tmpFichero, System.Text.Encoding.Default);
                         AuditoriaLog.LogSeguimiento("Iniciamos proceso de carga -> " + System.DateTime.Now + ")");
                         EnviarCorreoInicio("Ha comenzado el proceso de actualización de datos. " + DateTime.Today);
-                        int alterna = 1;
 
                         foreach (string entradaLinea in tmpLinea)
                         {
                             ProcesaLinea(entradaLinea);
-                            alterna = ((alterna % 2) + 1);
                         }
 
                         if (GLOB_boolImportaSaldos == false)
@@ -243,8 +234,7 @@ namespace JaldeTro
                         string queryExecuted = "insert into sellalia_web_emision (fecha_inicial, fecha_final, hora_emision_archivo)"
                                 + " VALUES (@fechaInicial, @fechaFinal, @horaEmision)";
 
-                        CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
-                        culture = new CultureInfo("es-ES");
+                        CultureInfo culture = new CultureInfo("es-ES");
                         string format = "dd/MM/yyyy";
 
                         ConsultasDB.ProcesaRegistroTipo_1_Query
@@ -587,9 +577,6 @@ namespace JaldeTro
 
                 if (!bmodoInocuo)
                 {
-                    CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
-                    culture = new CultureInfo("es-ES");
-
                     ConsultasDB.ProcesaRegistroTipo_3_Query(tmpStrGuardar, codTitular, codFondo, codCuenta,
                         DateTime.ParseExact(fechaOperacionStr, "dd/MM/yyyy", null),
                         DateTime.ParseExact(fechaValorStr, "dd/MM/yyyy", null), tipoOperacion,
