@@ -55,9 +55,9 @@ namespace JaldeTro
                 response.Close();
                 try
                 {
-                    var directories1 = directories.Split('|').ToList();
+                    var listaEntradas = directories.Split('|').ToList();
                     var listafichero = new List<FicheroDeCargaDBModel>();
-                    foreach (var directory in directories1)
+                    foreach (var directory in listaEntradas)
                     {
                         var ficherousar = new FicheroDeCargaDBModel();
                         if (directory.Contains("FICHERO"))
@@ -301,8 +301,8 @@ namespace JaldeTro
             var dia = fecha.Substring(0, 2);
             var mes = fecha.Substring(2, 2);
             var anio = fecha.Substring(4, 4);
-            var fechadleada = dia + "/" + mes + "/" + anio;
-            return DateTime.Parse(fechadleada);
+            var fechaFormateada = dia + "/" + mes + "/" + anio;
+            return DateTime.Parse(fechaFormateada);
         }
 
 

@@ -56,9 +56,9 @@ namespace JaldeTro
             try
             {
                 sellaliaEntities entities = new sellaliaEntities();
-                var cabecera = entities.sellalia_web_claves.Where(c => c.nif.Equals(nif)).OrderByDescending(c => c.id_registro).Select(c => c.clave).FirstOrDefault();
+                var clave = entities.sellalia_web_claves.Where(c => c.nif.Equals(nif)).OrderByDescending(c => c.id_registro).Select(c => c.clave).FirstOrDefault();
 
-                return cabecera;
+                return clave;
             }
 
             catch (Exception ex)
@@ -76,19 +76,19 @@ namespace JaldeTro
                     var itemClientesLista = new List<SelectListItem>();
 
                     var entities = new sellaliaEntities();
-                    var ListaGrutitularidad = entities.View_GruporTitularidad.ToList();
+                    var ListaGruposTitularidad = entities.View_GruporTitularidad.ToList();
 
                     if (!String.IsNullOrEmpty(txtapellidos))
                     {
-                        ListaGrutitularidad = ListaGrutitularidad.Where(c => c.apellidos.ToLower().Contains(txtapellidos.ToLower().Trim())).ToList();                        
+                        ListaGruposTitularidad = ListaGruposTitularidad.Where(c => c.apellidos.ToLower().Contains(txtapellidos.ToLower().Trim())).ToList();                        
                     }
 
                     if (!String.IsNullOrEmpty(txtdni))
                     {
-                        ListaGrutitularidad = ListaGrutitularidad.Where(x => x.nif.Equals(txtdni)).ToList();
+                        ListaGruposTitularidad = ListaGruposTitularidad.Where(x => x.nif.Equals(txtdni)).ToList();
                     }    
 
-                    foreach(var a in ListaGrutitularidad.OrderBy(x=>x.codigo_cliente)){
+                    foreach(var a in ListaGruposTitularidad.OrderBy(x=>x.codigo_cliente)){
 
                         grupo = new SelectListItem();
                         var listaNifGrupo = entities.sellalia_web_grupos_titularidad.Where(x => x.codigo_cliente == a.codigo_cliente).Select(x => x.nif).Distinct().ToList();

@@ -11,8 +11,8 @@ namespace JaldeTro
             try
             {
                 var entities = new sellaliaEntities();
-                var objetosrentabilidad = entities.sellalia_web_sharpe.FirstOrDefault();
-                return objetosrentabilidad;
+                var objetossharpe = entities.sellalia_web_sharpe.FirstOrDefault();
+                return objetossharpe;
             }
             catch (Exception)
             {

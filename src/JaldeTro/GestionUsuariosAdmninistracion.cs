@@ -8,24 +8,24 @@ namespace JaldeTro
     {
         public static int? EntrarEnWeb(AdminUsuarioModels model)
         {
-            String constraseniaSinEncriptar;
+            String contraseniaSinEncriptar;
             String usuario;
             try
             {
-                constraseniaSinEncriptar = "";
+                contraseniaSinEncriptar = "";
                 usuario = "";
 
                 var entities = new sellaliaEntities();
                 var lstdatos = entities.sellalia_web_config;
                 usuario = lstdatos.Where(x => x.clave.Equals("usuario_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
-                constraseniaSinEncriptar = lstdatos.Where(x => x.clave.Equals("clave_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
+                contraseniaSinEncriptar = lstdatos.Where(x => x.clave.Equals("clave_cms_clientes")).Select(x => x.valor).FirstOrDefault() ?? "";
 
-                if (string.IsNullOrEmpty(usuario) || string.IsNullOrEmpty(constraseniaSinEncriptar))
+                if (string.IsNullOrEmpty(usuario) || string.IsNullOrEmpty(contraseniaSinEncriptar))
                 {
                     return null;
                 }
 
-                if (model.Usuario.Equals(usuario) && model.Contrasenia.Equals(constraseniaSinEncriptar))
+                if (model.Usuario.Equals(usuario) && model.Contrasenia.Equals(contraseniaSinEncriptar))
                 {
                     var idPersona = lstdatos.Where(x => x.clave.Equals("clave_cms_clientes")).Select(x=> x.id_registro).FirstOrDefault();
                     return idPersona;

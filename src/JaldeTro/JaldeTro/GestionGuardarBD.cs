@@ -414,9 +414,9 @@ namespace JaldeTro
 
                 GLOB_ultimoNif = nif;
 
-                int diff = tmpSplit.Length;
-                Array.Resize<string>(ref tmpSplit, diff + 1);
-                int GLOB_numCotitulares = 0;
+                int numCampos = tmpSplit.Length;
+                Array.Resize<string>(ref tmpSplit, numCampos + 1);
+                int numCotitulares = 0;
                 int i2 = 0;
                 string tmpStrGuardar = "";
 
@@ -429,23 +429,23 @@ namespace JaldeTro
                 [8,9,10,11]  => total 4 => NIF2, NOMBRE2, APELLIDOS2, TIPO_INTERVENCION  ...
 
                  * */
-                for (int i = 5; i < diff; i++)
+                for (int i = 5; i < numCampos; i++)
                 {
 
                     // totaliza los cotitulares
                     if (i2 % 4 == 0 && tmpSplit[i].Trim()!="")
                     {
-                        GLOB_numCotitulares++;
+                        numCotitulares++;
                     }
                     i2++;
                 }
 
                 if (bDebug)
-                    AuditoriaLog.LogSeguimiento("Nº de titulares: " + GLOB_numCotitulares + "<br/>");
+                    AuditoriaLog.LogSeguimiento("Nº de titulares: " + numCotitulares + "<br/>");
 
-                if (GLOB_numCotitulares > 1)
+                if (numCotitulares > 1)
                 {
-                    for (int i = 0; i < GLOB_numCotitulares - 1; i++)
+                    for (int i = 0; i < numCotitulares - 1; i++)
                     {
                         int i4 = i * 4;
 
@@ -515,7 +515,7 @@ namespace JaldeTro
 
                 if (bDebug)
                 {
-                    if (GLOB_numCotitulares > 1)
+                    if (numCotitulares > 1)
                     {
                         AuditoriaLog.LogSeguimiento("numCotitulares > 1 => " + linea);
                     }

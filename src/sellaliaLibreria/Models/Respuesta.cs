@@ -5,7 +5,7 @@ namespace JaldeTro.Models
     [DataContract]
     public class Respuesta
     {
-        private string _boolValue = "";
+        private string _codigoError = "";
         private string _mensaje = "";
 
         [DataMember]
@@ -13,11 +13,11 @@ namespace JaldeTro.Models
         {
             get 
             {
-                return _boolValue;
+                return _codigoError;
             }
             set
             {
-                _boolValue = value;
+                _codigoError = value;
             }
         }
 

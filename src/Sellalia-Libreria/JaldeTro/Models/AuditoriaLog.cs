@@ -45,9 +45,9 @@ namespace JaldeTro
 
                     if (System.IO.File.ReadAllText(path, Encoding.UTF8).Length > 0)
                     {
-                        foreach (var _path_file in System.IO.File.ReadAllLines(path, Encoding.UTF8))
+                        foreach (var linea in System.IO.File.ReadAllLines(path, Encoding.UTF8))
                         {
-                            result += _path_file + "<br />";
+                            result += linea + "<br />";
                         }
 
                         return result;
