@@ -23,6 +23,7 @@ namespace JaldeTro.Tests
             Assert.Equal(1.5, v.valorSellaliaY);
             Assert.Equal(1001.25, v.vLiquidativoSellaliaIncome);
             Assert.Equal(1001.25, v.vLiquidativoPareturnSellaliaEquity);
+            Assert.NotEqual(DBNull.Value, Bd.Valor("SELECT time_stamp FROM sellalia_valores_income WHERE fecha = '2026-11-20'"));
             var lista = GestionFondos.ViewValores();
             Assert.Contains(lista, x => x.fecha == fecha);
             Assert.True(lista[0].fecha >= lista[lista.Count - 1].fecha);

@@ -15,6 +15,8 @@ namespace JaldeTro.Tests
         {
             Assert.Equal(new[] { "12345678Z" }, GestionGruposTitularidad.ViewValores("1234", null).Select(x => x.nif));
             Assert.Equal(new[] { "LUIS" }, GestionGruposTitularidad.ViewValores(null, " Perez").Select(x => x.nombre));
+            Bd.Consulta("INSERT INTO sellalia_web_cabecera (nif, nombre, apellidos) VALUES ('30000001A', 'ZOE', 'RUIZ DIAZ'), ('30000002B', 'ALBA', 'RUIZ DIAZ')");
+            Assert.Equal(new[] { "ALBA", "ZOE" }, GestionGruposTitularidad.ViewValores(null, "ruiz").Select(x => x.nombre));
 
             var cabecera = GestionGruposTitularidad.ViewValorsellalia_web_cabecera("12345678Z");
 

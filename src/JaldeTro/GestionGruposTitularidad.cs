@@ -26,7 +26,7 @@ namespace JaldeTro
                     lista = lista.Where(c => c.apellidos.ToLower().Contains(apellidos.ToLower().Trim()));
                 }
 
-                return lista.OrderBy(x => x.nombre).OrderBy(x => x.apellidos).ToList();
+                return lista.OrderBy(x => x.apellidos).ThenBy(x => x.nombre).ToList();
             }
 
             catch (Exception ex)

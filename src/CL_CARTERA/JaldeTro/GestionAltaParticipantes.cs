@@ -73,7 +73,11 @@ namespace JaldeTro
                
                     }
                 }
-                catch (Exception e) { }
+                catch (Exception e)
+                {
+                    // Contexto nuevo: el grupo que falló no debe volver a guardarse con los siguientes DNI
+                    sellaliaEntities = new JaldeTro.sellaliaEntities();
+                }
             }
 
         }

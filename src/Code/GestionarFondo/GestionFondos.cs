@@ -97,6 +97,7 @@ namespace JaldeTro
                             sellalia_valores_income c = new sellalia_valores_income();
                             c.fecha = model.fecha;
                             c.valor = model.Valor;
+                            c.time_stamp = DateTime.Now;
                             c.valor_liquidativo = model.ValorLiquidativo;
                             cn.sellalia_valores_income.Add(c);
                             cn.SaveChanges();
