@@ -41,6 +41,20 @@ namespace JaldeTro.Tests
         }
 
         [Fact]
+        public void UnaCarpetaFtpVaciaDaUnListadoVacio()
+        {
+            File.Move(CarpetaFtp + Zip, CarpetaFtp + "../" + Zip);
+            try
+            {
+                Assert.Empty(new GestionFicheroFTP().ListadoFicheros());
+            }
+            finally
+            {
+                File.Move(CarpetaFtp + "../" + Zip, CarpetaFtp + Zip);
+            }
+        }
+
+        [Fact]
         public void ExisteONoEnElServidorFtp()
         {
             Assert.True(new GestionFicheroFTP().CheckIfFileExistsOnServer(Zip));
@@ -63,6 +77,16 @@ namespace JaldeTro.Tests
             Assert.Equal(3, Convert.ToInt32(Bd.Valor("SELECT COUNT(*) FROM sellalia_web_regs_tipo_4")));
             Assert.Equal("FICHERO_ESTADOS_POSICION_04122026.txt", ConsultasDB.GetLastCharge().Rows[0]["Nombre_Fichero"]);
             Assert.Equal(1, ConsultasDB.GetLastCharge().Rows[0]["Estado"]);
+        }
+
+        [Fact]
+        public void UnaDescargaFallidaNoCargaNada()
+        {
+            object antes = Bd.Valor("SELECT COUNT(*) FROM FicheroBNP");
+
+            new GestionFicheroFTP().ProcesoCompleto("FICHERO_ESTADOS_POSICION_01011990.zip");
+
+            Assert.Equal(antes, Bd.Valor("SELECT COUNT(*) FROM FicheroBNP"));
         }
     }
 }

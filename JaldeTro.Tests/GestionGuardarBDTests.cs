@@ -45,6 +45,17 @@ namespace JaldeTro.Tests
         }
 
         [Fact]
+        public void UnFicheroDeMenosDe1024CaracteresSeCarga()
+        {
+            Bd.PonerFichero("FICHERO_PEQUENO.txt", ";0,00", ";0");
+
+            new GestionGuardarBD().LeerArchivo("FICHERO_PEQUENO.txt");
+
+            Assert.Equal("FICHERO_PEQUENO.txt", ConsultasDB.GetLastCharge().Rows[0]["Nombre_Fichero"]);
+            Assert.Equal(1, ConsultasDB.GetLastCharge().Rows[0]["Estado"]);
+        }
+
+        [Fact]
         public void UnaLineaErroneaSeDeshaceConEstado2()
         {
             Bd.PonerFichero(Fichero);

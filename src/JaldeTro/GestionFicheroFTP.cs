@@ -33,7 +33,7 @@ namespace JaldeTro
                 var response = (FtpWebResponse)requestDir.GetResponse();
                 var responseStream = response.GetResponseStream();
                 var reader = new StreamReader(responseStream);
-                String directories = null;
+                String directories = "";
                 try
                 {
                     while (reader.Peek() != -1)
@@ -101,6 +101,7 @@ namespace JaldeTro
             try
             {
                 var response = (FtpWebResponse)request.GetResponse();
+                response.Close();
                 AuditoriaLog.LogSeguimiento("Fichero FTP encontrado" + DateTime.Now);
                 return true;
             }
@@ -120,7 +121,7 @@ namespace JaldeTro
         /// <summary>
         ///     DESCARGAR EL FICHERO DESEADO
         /// </summary>
-        public void Download(string fileName)
+        public bool Download(string fileName)
         {
             try
             {
@@ -129,7 +130,7 @@ namespace JaldeTro
                 var uri = new Uri(servidorFTP + "/" + fileName);
                 if (uri.Scheme != Uri.UriSchemeFtp)
                 {
-                    return;
+                    return false;
                 }
                 var reqFtp = (FtpWebRequest)WebRequest.Create(new Uri(servidorFTP + "/" + fileName));
                 AuditoriaLog.LogSeguimiento("Creamos peticion");
@@ -146,22 +147,28 @@ namespace JaldeTro
                 var responseStream = response.GetResponseStream();
                 AuditoriaLog.LogSeguimiento("Escribimos fichero en ruta: " + rutaDestino + "/" + fileName);
                 var writeStream = new FileStream(rutaDestino + "/" + fileName, FileMode.Create);
-
-                var len = 2048;
-                var buffer = new byte[len];
-                var readBytes = responseStream.Read(buffer, 0, len);
-                while (readBytes > 0)
+                try
                 {
-                    writeStream.Write(buffer, 0, readBytes);
-                    readBytes = responseStream.Read(buffer, 0, len);
+                    var len = 2048;
+                    var buffer = new byte[len];
+                    var readBytes = responseStream.Read(buffer, 0, len);
+                    while (readBytes > 0)
+                    {
+                        writeStream.Write(buffer, 0, readBytes);
+                        readBytes = responseStream.Read(buffer, 0, len);
+                    }
                 }
-
-                writeStream.Close();
-                response.Close();
+                finally
+                {
+                    writeStream.Close();
+                    response.Close();
+                }
+                return true;
             }
             catch (WebException ex)
             {
                 AuditoriaLog.LogSeguimiento("No se pudo descargar desde el servidor " + ex.Message + " - " + DateTime.Now);
+                return false;
             }
         }
 
@@ -315,7 +322,10 @@ namespace JaldeTro
         public void ProcesoCompleto(string nombreFichero)
         {
             var gestionbd = new GestionGuardarBD();
-            Download(nombreFichero);
+            if (!Download(nombreFichero))
+            {
+                return;
+            }
             ExtractToZip(nombreFichero);
             var nombreFicheroTXT = nombreFichero.Substring(0, nombreFichero.IndexOf(".")) + ".txt";
             gestionbd.LeerArchivo(nombreFicheroTXT);

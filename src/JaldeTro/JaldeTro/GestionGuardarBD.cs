@@ -98,7 +98,7 @@ namespace JaldeTro
                 if (System.IO.File.Exists(tmpFichero))
                 {
                     //Chequeo de que el fichero tenga bytes
-                    if ((System.IO.File.ReadAllText(tmpFichero, System.Text.Encoding.Default).Length / 1024) == 0)
+                    if (System.IO.File.ReadAllText(tmpFichero, System.Text.Encoding.Default).Length == 0)
                     {
                         AuditoriaLog.LogSeguimiento("- El archivo tiene 0 bytes, abortando proceso de importación...");
                         string texto = "- El archivo " + nombreArchivo + " tiene 0 bytes.Proceso finalizado sin importar datos.";
